@@ -83,6 +83,15 @@ namespace zaltania.todvrms.lib
         FLOAT32,
     }
 
+    public enum DolbyDigitalMode
+    {
+        Unknown = 0,
+        AC3 = 1,                    // standard AC3
+        EAC3 = 2,                   // Dolby Digital Plus
+        TrueHD = 3,                 // Dolby TrueHD
+        MLP = 4,                    // Meridian Lossless Packing
+    }
+
     public enum MPCAudioDecoderAC3Mode
     {
         Channel = 0,				// 1
