@@ -94,7 +94,6 @@ namespace stubs
         private float m_boost;
         private DolbyDigitalMode m_mode = DolbyDigitalMode.Unknown;
         private bool m_allTypes;
-        private bool m_transcoding;
 
         /// <summary>Plays the part of DirectShow's pin connection.</summary>
         public void Connect(DolbyDigitalMode stream)
@@ -180,7 +179,6 @@ namespace stubs
 
         public int UsedForTranscoding(bool fTranscoding)
         {
-            m_transcoding = fTranscoding;
             return 0;
         }
     }
